@@ -58,14 +58,14 @@ namespace fak_perusahaan
 
         /// <summary>
         /// Loads every template and data file into memory, one line per list entry, with line
-        /// endings dropped. The writer adds them back.
+        /// endings dropped. The writer adds them back. Returns false when a file could not be read.
         /// </summary>
-        public void ObjStreamReader()
+        public bool ObjStreamReader()
         {
 
-            // One try block covers all sixteen reads. If any file is missing, the reads after it
-            // are skipped and their lists stay empty. The error is only shown in a message box,
-            // and the writer still runs and produces a partial Allp.ps.
+            // One try block covers all eighteen reads. If any file is missing, the reads after it
+            // are skipped and their lists stay empty. The error is shown in a message box, and
+            // false tells Load not to write or convert the partial pages.
             try
             {
 
@@ -246,15 +246,17 @@ namespace fak_perusahaan
             {
                 MessageBox.Show("The file could not be read:");
                 MessageBox.Show(e.Message);
+                return false;
             }
+            return true;
 
         }
 
         /// <summary>
         /// Writes the combined PostScript file and then the batch script that converts it. Both are
-        /// plain text. A failure in either one is only reported in a message box.
+        /// plain text. A failure in either one is reported in a message box and returns false.
         /// </summary>
-        public void ObjStreamWriter()
+        public bool ObjStreamWriter()
         {
 
 
@@ -406,7 +408,9 @@ namespace fak_perusahaan
             {
                 MessageBox.Show("ga bisa tulis:");
                 MessageBox.Show(e.Message);
+                return false;
             }
+            return true;
 
         }
 
@@ -419,12 +423,17 @@ namespace fak_perusahaan
 
         /// <summary>
         /// The whole job runs during Load, before the form is ever shown. The steps must stay in
-        /// order: read, write, convert, exit.
+        /// order: read, write, convert, exit. A read or write that fails stops the job before the
+        /// conversion, so no PDF is made from partial or stale files, and the exit code is 1.
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
-            ObjStreamReader();
-            ObjStreamWriter();
+            if (!ObjStreamReader() || !ObjStreamWriter())
+            {
+                Environment.ExitCode = 1;
+                Application.Exit();
+                return;
+            }
 
             System.Diagnostics.Process process = new System.Diagnostics.Process();
             // UseShellExecute must be false for standard output redirection to be allowed. The
@@ -438,8 +447,9 @@ namespace fak_perusahaan
             process.StartInfo.RedirectStandardOutput = true;
             process.Start();
             // Waits for Ghostscript to finish before exiting, so the PDF is complete when the
-            // process ends. If conversion fails, the program still exits without telling anyone.
+            // process ends. A failed conversion is passed on as the program's exit code.
             process.WaitForExit();
+            Environment.ExitCode = process.ExitCode;
 
             // Exit closes the form once the PDF step is done, so no window stays open for the
             // user.
