@@ -11,20 +11,20 @@ namespace fak_perusahaan
 
        
         /// <summary>
-        /// All paths are absolute with forward slashes, which Windows accepts. patch0 holds the
-        /// generated data, and patch1 through patch8 hold the per-page templates.
+        /// All paths are absolute with forward slashes, which Windows accepts. path0 holds the
+        /// generated data, and path1 through path8 hold the per-page templates.
         /// </summary>
-        private string patch0 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/tmp_solvono/";
-        private string patch1 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_01FormulirAplikasiKredit/";
-        private string patch2 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_02LaporanKunjunganCalonDebitur/";
-        private string patch3 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_03LaporanTradeChecking/";
-        private string patch4 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_04PembahasanAspekAspekUsaha/";
-        private string patch5 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_05AnalisaKeuangan/";
-        private string patch6 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_06MemoKeputusanKredit/";
-        private string patch7 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_07neracaperforma1/";
-        private string patch8 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_08neracaperforma2/";
+        private string path0 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/tmp_solvono/";
+        private string path1 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_01FormulirAplikasiKredit/";
+        private string path2 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_02LaporanKunjunganCalonDebitur/";
+        private string path3 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_03LaporanTradeChecking/";
+        private string path4 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_04PembahasanAspekAspekUsaha/";
+        private string path5 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_05AnalisaKeuangan/";
+        private string path6 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_06MemoKeputusanKredit/";
+        private string path7 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_07neracaperforma1/";
+        private string path8 = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/_08neracaperforma2/";
 
-        private string patch = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/";
+        private string path = @"C:/xampp/htdocs/dorranex_DEVEL/PostScript/";
 
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace fak_perusahaan
             try
             {
 
-                using (StreamReader objReader0 = new StreamReader(patch1 + "landscape.ps"))
+                using (StreamReader objReader0 = new StreamReader(path1 + "landscape.ps"))
                 {
                     string line0 = "";
                     while ((line0 = objReader0.ReadLine()) != null)
@@ -79,7 +79,7 @@ namespace fak_perusahaan
                 }
 
 
-                using (StreamReader objReader = new StreamReader(patch1 + "header.ps"))
+                using (StreamReader objReader = new StreamReader(path1 + "header.ps"))
                 {
                     string line = "";
                     while ((line = objReader.ReadLine()) != null)
@@ -90,8 +90,8 @@ namespace fak_perusahaan
 
                 // The page 01 data file is named differently from the others, which follow the
                 // "0Np" pattern. Page 08 has no "p" suffix. These names must match the files the
-                // generator leaves in patch0.
-                using (StreamReader objReader1 = new StreamReader(patch0 + "peru.solvono"))
+                // generator leaves in path0.
+                using (StreamReader objReader1 = new StreamReader(path0 + "peru.solvono"))
                 {
                     string line1 = "";
                     while ((line1 = objReader1.ReadLine()) != null)
@@ -100,7 +100,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader2 = new StreamReader(patch0 + "02p.solvono"))
+                using (StreamReader objReader2 = new StreamReader(path0 + "02p.solvono"))
                 {
                     string line2 = "";
                     while ((line2 = objReader2.ReadLine()) != null)
@@ -109,7 +109,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader3 = new StreamReader(patch0 + "03p.solvono"))
+                using (StreamReader objReader3 = new StreamReader(path0 + "03p.solvono"))
                 {
                     string line3 = "";
                     while ((line3 = objReader3.ReadLine()) != null)
@@ -118,7 +118,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader4 = new StreamReader(patch0 + "04p.solvono"))
+                using (StreamReader objReader4 = new StreamReader(path0 + "04p.solvono"))
                 {
                     string line4 = "";
                     while ((line4 = objReader4.ReadLine()) != null)
@@ -127,7 +127,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader5 = new StreamReader(patch0 + "05p.solvono"))
+                using (StreamReader objReader5 = new StreamReader(path0 + "05p.solvono"))
                 {
                     string line5 = "";
                     while ((line5 = objReader5.ReadLine()) != null)
@@ -136,7 +136,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader6 = new StreamReader(patch0 + "06p.solvono"))
+                using (StreamReader objReader6 = new StreamReader(path0 + "06p.solvono"))
                 {
                     string line6 = "";
                     while ((line6 = objReader6.ReadLine()) != null)
@@ -145,7 +145,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader7 = new StreamReader(patch0 + "07p.solvono"))
+                using (StreamReader objReader7 = new StreamReader(path0 + "07p.solvono"))
                 {
                     string line7 = "";
                     while ((line7 = objReader7.ReadLine()) != null)
@@ -154,7 +154,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader8 = new StreamReader(patch0 + "08.solvono"))
+                using (StreamReader objReader8 = new StreamReader(path0 + "08.solvono"))
                 {
                     string line8 = "";
                     while ((line8 = objReader8.ReadLine()) != null)
@@ -166,7 +166,7 @@ namespace fak_perusahaan
 
                 // Page 01 takes its label from label_perusahaan.ps. Every other page reads
                 // label.ps from its own folder.
-                using (StreamReader objReader9 = new StreamReader(patch1 + "label_perusahaan.ps"))
+                using (StreamReader objReader9 = new StreamReader(path1 + "label_perusahaan.ps"))
                 {
                     string line9 = "";
                     while ((line9 = objReader9.ReadLine()) != null)
@@ -175,7 +175,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader10 = new StreamReader(patch2 + "label.ps"))
+                using (StreamReader objReader10 = new StreamReader(path2 + "label.ps"))
                 {
                     string line10 = "";
                     while ((line10 = objReader10.ReadLine()) != null)
@@ -184,7 +184,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader11 = new StreamReader(patch3 + "label.ps"))
+                using (StreamReader objReader11 = new StreamReader(path3 + "label.ps"))
                 {
                     string line11 = "";
                     while ((line11 = objReader11.ReadLine()) != null)
@@ -193,7 +193,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader12 = new StreamReader(patch4 + "label.ps"))
+                using (StreamReader objReader12 = new StreamReader(path4 + "label.ps"))
                 {
                     string line12 = "";
                     while ((line12 = objReader12.ReadLine()) != null)
@@ -202,7 +202,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader13 = new StreamReader(patch5 + "label.ps"))
+                using (StreamReader objReader13 = new StreamReader(path5 + "label.ps"))
                 {
                     string line13 = "";
                     while ((line13 = objReader13.ReadLine()) != null)
@@ -211,7 +211,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader14 = new StreamReader(patch6+ "label.ps"))
+                using (StreamReader objReader14 = new StreamReader(path6+ "label.ps"))
                 {
                     string line14 = "";
                     while ((line14 = objReader14.ReadLine()) != null)
@@ -220,7 +220,7 @@ namespace fak_perusahaan
                     }
                 }
 
-                using (StreamReader objReader15 = new StreamReader(patch7 + "label.ps"))
+                using (StreamReader objReader15 = new StreamReader(path7 + "label.ps"))
                 {
                     string line15 = "";
                     while ((line15 = objReader15.ReadLine()) != null)
@@ -230,7 +230,7 @@ namespace fak_perusahaan
                 }
 
 
-                using (StreamReader objReader16 = new StreamReader(patch8 + "label.ps"))
+                using (StreamReader objReader16 = new StreamReader(path8 + "label.ps"))
                 {
                     string line16 = "";
                     while ((line16 = objReader16.ReadLine()) != null)
@@ -268,7 +268,7 @@ namespace fak_perusahaan
                 // shared header, then the generated data, then that page's label template. All
                 // eight blocks go into this one file in a fixed order that sets the page order in
                 // the PDF.
-                using (StreamWriter objWriter = new StreamWriter(patch + "Allp.ps"))
+                using (StreamWriter objWriter = new StreamWriter(path + "Allp.ps"))
                 {
 
                     for (int i = 0; i < header.Count; i++)
@@ -392,7 +392,7 @@ namespace fak_perusahaan
 
 
                 //-------------autobat to convert ps to pdf-------------
-                using (StreamWriter objWriter2 = new StreamWriter(patch+ "solvono_perusahaan.bat"))
+                using (StreamWriter objWriter2 = new StreamWriter(path+ "solvono_perusahaan.bat"))
                 {
                     // Ghostscript writes the PDF with an owner password, so opening it needs no
                     // password. Editing or printing rights follow whatever permissions that option
@@ -440,7 +440,7 @@ namespace fak_perusahaan
             // redirected output is never read, so a batch run that writes a lot of output could
             // fill the pipe and block the wait below.
             process.StartInfo.UseShellExecute = false;
-            // This path has to point at the same file the writer creates from patch. Windows paths
+            // This path has to point at the same file the writer creates from path. Windows paths
             // are case-insensitive, so the differing case still resolves to the same file.
             process.StartInfo.FileName = @"c:\xampp\htdocs\dorranex_DEVEL\PostScript\solvono_perusahaan.bat";
             process.StartInfo.Arguments = "";
