@@ -398,8 +398,8 @@ namespace fak_perusahaan
                     // password. Editing or printing rights follow whatever permissions that option
                     // leaves. The output path and the input Allp.ps path are fixed here and must
                     // match the ones the writer above uses.
-                    string fie = @"c:\xampp\htdocs\dorranex_DEVEL\PostScript\gs\gswin32c.exe -Ic:/xampp/htdocs/dorranex_DEVEL/Postscript/gs/ -dBATCH -q -dNOPAUSE -sDEVICE=pdfwrite -sOwnerPassword=OWNER_PASSWORD_PLACEHOLDER   -sOutputFile=C:/xampp/htdocs/dorranex_DEVEL/PostScript/fak_perusahaan.pdf C:/xampp/htdocs/dorranex_DEVEL/PostScript/Allp.ps";
-                    objWriter2.WriteLine(fie);
+                    string batchLine = @"c:\xampp\htdocs\dorranex_DEVEL\PostScript\gs\gswin32c.exe -Ic:/xampp/htdocs/dorranex_DEVEL/Postscript/gs/ -dBATCH -q -dNOPAUSE -sDEVICE=pdfwrite -sOwnerPassword=OWNER_PASSWORD_PLACEHOLDER   -sOutputFile=C:/xampp/htdocs/dorranex_DEVEL/PostScript/fak_perusahaan.pdf C:/xampp/htdocs/dorranex_DEVEL/PostScript/Allp.ps";
+                    objWriter2.WriteLine(batchLine);
                 }
 
 
